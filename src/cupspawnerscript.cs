@@ -49,7 +49,7 @@ public class cupspawnerscript : MonoBehaviour
     {
         GameObject cup1 = Instantiate(cup);
         cup1.transform.position = new Vector3(lastcup.transform.position.x + Random.Range(7.9f, 13), Random.Range(-6, 0.9f));
-        cups.Add(lastcup);
+        cups.Add(cup1);
         lastcup = cup1;
     }
     public void AddScore()

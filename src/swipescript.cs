@@ -32,7 +32,7 @@ public class swipescript : MonoBehaviour
                 length = 0;
                 SW = false;
                 Vector2 tempForStartPos1 = Input.GetTouch(0).position;
-                startpos = new Vector3(tempForStartPos1.x, 0, tempForStartPos1.y);
+                startpos = new Vector3(tempForStartPos1.x, tempForStartPos1.y, 0);
             }
         }
         if(Input.touchCount >0)
@@ -47,7 +47,7 @@ public class swipescript : MonoBehaviour
                 if(timer >= 0.3f)
                 {
                     Vector2 tempForMidPos1 = Input.GetTouch(0).position;
-                    endpos = new Vector3(tempForMidPos1.x, 0, tempForMidPos1.y);
+                    endpos = new Vector3(tempForMidPos1.x, tempForMidPos1.y, 0);
                     final = endpos - startpos;
                     length = final.magnitude;
                     // Force grows with the pixel distance from the swipe start and is scaled by
@@ -83,7 +83,7 @@ public class swipescript : MonoBehaviour
             if (tempForMoved.phase == TouchPhase.Ended && SW)
             {
                 Vector2 tempForMoved1 = Input.GetTouch(0).position;
-                endpos = new Vector3(tempForMoved1.x, 0, tempForMoved1.y);
+                endpos = new Vector3(tempForMoved1.x, tempForMoved1.y, 0);
                 final = endpos - startpos;
                 length = final.magnitude;
                 coffeebody.AddForceAtPosition(final * Time.deltaTime, tempForMoved1);

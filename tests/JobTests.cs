@@ -121,7 +121,7 @@ public class JobTests
         Assert.Equal(1, Said("tosssound: sound plays"));
         Touch(TouchPhase.Ended, 400, 300);
         Assert.Equal(500f / 60, body.force.x, 3);
-        Assert.Equal(0, body.force.y);
+        Assert.Equal(350f / 60, body.force.y, 3);
         // Holding still or a cancel before the release drops the last push.
         foreach (var phase in new[] { TouchPhase.Stationary, TouchPhase.Canceled })
         {
