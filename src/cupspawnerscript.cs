@@ -47,10 +47,10 @@ public class cupspawnerscript : MonoBehaviour
     }
     public void SpawnCup()
     {
-        GameObject cup1 = Instantiate(cup);
-        cup1.transform.position = new Vector3(lastcup.transform.position.x + Random.Range(7.9f, 13), Random.Range(-6, 0.9f));
-        cups.Add(cup1);
-        lastcup = cup1;
+        GameObject newcup = Instantiate(cup);
+        newcup.transform.position = new Vector3(lastcup.transform.position.x + Random.Range(7.9f, 13), Random.Range(-6, 0.9f));
+        cups.Add(newcup);
+        lastcup = newcup;
     }
     public void AddScore()
     {
