@@ -4,11 +4,11 @@ public class mainmusicscript : MonoBehaviour
 {
     private void Awake()
     {
-        GameObject[] temp;
-        temp = GameObject.FindGameObjectsWithTag("music");
+        GameObject[] musicObjects;
+        musicObjects = GameObject.FindGameObjectsWithTag("music");
         // When a copy already exists, this newer one destroys itself so only one keeps playing
         // across scenes.
-        if (temp.Length > 1)
+        if (musicObjects.Length > 1)
         {
             Destroy(this.gameObject);
         }

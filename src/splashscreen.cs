@@ -6,10 +6,10 @@ public class splashscreen : MonoBehaviour
     void Start()
     {
         gameObject.SetActive(true);
-        GameObject[] temp;
-        temp = GameObject.FindGameObjectsWithTag("splash");
+        GameObject[] splashObjects;
+        splashObjects = GameObject.FindGameObjectsWithTag("splash");
         // Keeps only the first splash object across scene loads; later copies destroy themselves.
-        if (temp.Length > 1)
+        if (splashObjects.Length > 1)
         {
             Destroy(this.gameObject);
         }
